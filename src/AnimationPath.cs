@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; it only marks a GameObject.
+/// </summary>
+public class AnimationPath : MonoBehaviour
+{
+    
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Chooses the new or old images by isjsGiftShowNewImage, checked only once at Start.
+/// </summary>
+public class ShowGiftNewImage : MonoBehaviour {
+	public Transform[] newUITfs;
+	public Transform[] oldUITfs;
+	private void Start()
+	{
+		for (int i = 0; i < newUITfs.Length; i++)
+		{
+			newUITfs[i].gameObject.SetActive(DataManager.Instance.isjsGiftShowNewImage);
+		}
+		for (int i1 = 0; i1 < oldUITfs.Length; i1++)
+		{
+			oldUITfs[i1].gameObject.SetActive(!DataManager.Instance.isjsGiftShowNewImage);
+		}
+	}
+}
