@@ -1,0 +1,19 @@
+public enum ItemIdEnum
+{
+    JinBi,
+    ZuanShi,
+    JinBiVideo1,
+    JinBiVideo2,
+    JinBiVideo3,
+    ZuanShiVideo1,
+    ZuanShiVideo2,
+    ZuanShiVideo3,
+    JinBi3,
+    ZuanShi3,
+    JinBi20000,
+    JinBi65000,
+    JinBi150000,
+    ZuanShi165,
+    ZuanShi715,
+    Zuanshi1500,
+}

@@ -1,0 +1,5 @@
+public class itemGet
+{
+    public ItemIdEnum itemEnum;
+    public int cnt;
+}
