@@ -187,6 +187,24 @@ public class ShopItem : MonoBehaviour
                     DataManager.Instance.AwardGetShow(itemGetNews);
 
                     break;
+                case ItemIdEnum.JinBi20000:
+                    Payment.Instance.Pay(ItemIdEnum.JinBi20000, OnPayJinBi20000);
+                    break;
+                case ItemIdEnum.JinBi65000:
+                    Payment.Instance.Pay(ItemIdEnum.JinBi65000, OnPayJinBi65000);
+                    break;
+                case ItemIdEnum.JinBi150000:
+                    Payment.Instance.Pay(ItemIdEnum.JinBi150000, OnPayJinBi150000);
+                    break;
+                case ItemIdEnum.ZuanShi165:
+                    Payment.Instance.Pay(ItemIdEnum.ZuanShi165, OnPayZuanShi165);
+                    break;
+                case ItemIdEnum.ZuanShi715:
+                    Payment.Instance.Pay(ItemIdEnum.ZuanShi715, OnPayZuanShi715);
+                    break;
+                case ItemIdEnum.Zuanshi1500:
+                    Payment.Instance.Pay(ItemIdEnum.Zuanshi1500, OnPayZuanShi1500);
+                    break;
             }
         }
         else
@@ -223,8 +241,20 @@ public class ShopItem : MonoBehaviour
         Tool.SetCoroutine(this, () => { if (gameObject.activeInHierarchy) objBuyEffect.gameObject.SetActive(false); }, 1);
     }
 
+    /// <summary>
+    /// Only the two counted video slots have something to refresh: their saved count.
+    /// </summary>
     public void UpdateDisplay()
     {
+        switch (itemId)
+        {
+            case ItemIdEnum.JinBi3:
+                lastCnt.text = DataManager.Instance.curShopJinBiVideoCnt.ToString();
+                break;
+            case ItemIdEnum.ZuanShi3:
+                lastCnt.text = DataManager.Instance.curShopZuanShiVideoCnt.ToString();
+                break;
+        }
     }
 	/// <summary>
 	/// Payment callback: isPaying is cleared on success and on failure alike, so a failed payment
