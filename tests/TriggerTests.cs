@@ -1,36 +1,48 @@
 using UnityEngine;
 using Xunit;
 
-// The engine stand-in keeps its scene in static state, so tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class TriggerTests
 {
-    static Collider Role(string tag)
-    {
-        GameObject role = new GameObject("Role") { tag = tag };
-        return role.AddComponent<Collider>();
-    }
+    readonly Scene scene = Frames.Started();
+    readonly Collider role = Player.Instance.GetComponent<Collider>();
+    readonly Collider other = new GameObject("Enemy") { tag = "Enemy" }.AddComponent<Collider>();
 
     [Fact]
     public void ChangeGameModeTogglesTheModeOnThePlayerAndHides()
     {
-        Engine.NewScene();
-        new GameObject("LevelManger").AddComponent<LevelManger>();
-        GameObject first = new GameObject("ChangeGameMode");
-        first.AddComponent<ChangeGameMode>();
-        GameObject second = new GameObject("ChangeGameMode");
-        second.AddComponent<ChangeGameMode>();
-
-        first.SendMessage("OnTriggerEnter", Role("Enemy"));
+        scene.modeTrigger.SendMessage("OnTriggerEnter", other);
         Assert.Equal(GameMode.Attack, LevelManger.Instance.curGameMode);
-        Assert.True(first.activeSelf);
+        Assert.True(scene.modeTrigger.activeSelf);
 
-        first.SendMessage("OnTriggerEnter", Role("Player"));
+        scene.modeTrigger.SendMessage("OnTriggerEnter", role);
         Assert.Equal(GameMode.FlyShoot, LevelManger.Instance.curGameMode);
-        Assert.False(first.activeSelf);
+        Assert.False(scene.modeTrigger.activeSelf);
 
-        second.SendMessage("OnTriggerEnter", Role("Player"));
+        new GameObject("ChangeGameMode").AddComponent<ChangeGameMode>().gameObject.SendMessage("OnTriggerEnter", role);
         Assert.Equal(GameMode.Attack, LevelManger.Instance.curGameMode);
+    }
+
+    [Fact]
+    public void BridgeCostsThePlayer100HpAndHoldsTheVehicleForAWhile()
+    {
+        scene.bridge.SendMessage("OnTriggerEnter", other);
+        Assert.Equal(1000, Player.Instance.hp);
+        Assert.True(scene.bridge.activeSelf);
+
+        scene.bridge.SendMessage("OnTriggerEnter", role);
+        Assert.Equal(900, Player.Instance.hp);
+        Assert.False(scene.bridge.activeSelf);
+        Assert.False(scene.vehicle.isCanMove);
+        Assert.False(scene.vehicle.isWillDead);
+        Frames.Run(1.1f);
+        Assert.True(scene.vehicle.isCanMove);
+    }
+
+    [Fact]
+    public void BridgeSetsTheVehicleDyingWhenHpRunsOut()
+    {
+        Player.Instance.hp = 100;
+        scene.bridge.SendMessage("OnTriggerEnter", role);
+        Assert.True(scene.vehicle.isWillDead);
     }
 }
