@@ -16,7 +16,7 @@ public class VehicleTests
         Engine.Frame(Frames.deltaTime);
         Assert.True(scene.vehicle.transform.position.z > z);
 
-        while (!scene.vehicle.isInit) Engine.Frame(Frames.deltaTime);
+        for (int i = 0; i < 100 && !scene.vehicle.isInit; i++) Engine.Frame(Frames.deltaTime);
         Assert.Equal(0, scene.vehicle.transform.position.z);
         Assert.Equal("Start", scene.animator.currentState);
         Transform target = GameObject.Find("TargetMove").transform;
