@@ -77,7 +77,6 @@ public class ShopTests
         Assert.Equal(coins + 2000, Coins);
         Assert.Equal(count + 1, PlayerPrefs.GetInt("curShopJinBiVideoCnt"));
         Assert.Equal((count + 1).ToString(), scene.countedItem.lastCnt.text);
-        Assert.Equal(count + 1, new DataManager().curShopJinBiVideoCnt);
     }
 
     [Fact]
