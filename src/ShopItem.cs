@@ -84,7 +84,6 @@ public class ShopItem : MonoBehaviour
                     Payment.Instance.AddItem(ItemIdEnum.JinBi, 1000);
                     itemGetNews.Clear();
                     itemGet newItem1 = new itemGet();
-                    newItem1 = new itemGet();
                     newItem1.itemEnum = ItemIdEnum.JinBi;
                     newItem1.cnt = 1000;
                     itemGetNews.Add(newItem1);
@@ -98,7 +97,6 @@ public class ShopItem : MonoBehaviour
                     Payment.Instance.AddItem(ItemIdEnum.JinBi, 1000);
                     itemGetNews.Clear();
                     itemGet newItem2 = new itemGet();
-                    newItem2 = new itemGet();
                     newItem2.itemEnum = ItemIdEnum.JinBi;
                     newItem2.cnt = 1000;
                     itemGetNews.Add(newItem2);
@@ -112,7 +110,6 @@ public class ShopItem : MonoBehaviour
                     Payment.Instance.AddItem(ItemIdEnum.ZuanShi, 5);
                     itemGetNews.Clear();
                     itemGet newItem3 = new itemGet();
-                    newItem3 = new itemGet();
                     newItem3.itemEnum = ItemIdEnum.ZuanShi;
                     newItem3.cnt = 5;
                     itemGetNews.Add(newItem3);
@@ -126,7 +123,6 @@ public class ShopItem : MonoBehaviour
                     Payment.Instance.AddItem(ItemIdEnum.ZuanShi, 5);
                     itemGetNews.Clear();
                     itemGet newItem4 = new itemGet();
-                    newItem4 = new itemGet();
                     newItem4.itemEnum = ItemIdEnum.ZuanShi;
                     newItem4.cnt = 5;
                     itemGetNews.Add(newItem4);
@@ -140,7 +136,6 @@ public class ShopItem : MonoBehaviour
                     Payment.Instance.AddItem(ItemIdEnum.ZuanShi, 5);
                     itemGetNews.Clear();
                     itemGet newItem5 = new itemGet();
-                    newItem5 = new itemGet();
                     newItem5.itemEnum = ItemIdEnum.ZuanShi;
                     newItem5.cnt = 5;
                     itemGetNews.Add(newItem5);
@@ -162,7 +157,6 @@ public class ShopItem : MonoBehaviour
                     BuyEffect();
                     itemGetNews.Clear();
                     itemGet newItem6 = new itemGet();
-                    newItem6 = new itemGet();
                     newItem6.itemEnum = ItemIdEnum.JinBi;
                     newItem6.cnt = 2000;
                     itemGetNews.Add(newItem6);
@@ -180,7 +174,6 @@ public class ShopItem : MonoBehaviour
                     BuyEffect();
                     itemGetNews.Clear();
                     itemGet newItem7 = new itemGet();
-                    newItem7 = new itemGet();
                     newItem7.itemEnum = ItemIdEnum.ZuanShi;
                     newItem7.cnt = 5;
                     itemGetNews.Add(newItem7);
@@ -287,7 +280,6 @@ public class ShopItem : MonoBehaviour
 			Payment.Instance.AddItem(ItemIdEnum.JinBi, Payment.Instance.GetPayConfig(ItemIdEnum.JinBi65000).numGet);
 			itemGetNews.Clear();
 			itemGet newItem = new itemGet();
-			newItem = new itemGet();
 			newItem.itemEnum = ItemIdEnum.JinBi;
 			newItem.cnt = Payment.Instance.GetPayConfig(ItemIdEnum.JinBi65000).numGet;
 			itemGetNews.Add(newItem);
@@ -305,7 +297,6 @@ public class ShopItem : MonoBehaviour
 			Payment.Instance.AddItem(ItemIdEnum.JinBi, Payment.Instance.GetPayConfig(ItemIdEnum.JinBi150000).numGet);
 			itemGetNews.Clear();
 			itemGet newItem = new itemGet();
-			newItem = new itemGet();
 			newItem.itemEnum = ItemIdEnum.JinBi;
 			newItem.cnt = Payment.Instance.GetPayConfig(ItemIdEnum.JinBi150000).numGet;
 			itemGetNews.Add(newItem);
@@ -323,7 +314,6 @@ public class ShopItem : MonoBehaviour
 			Payment.Instance.AddItem(ItemIdEnum.ZuanShi, Payment.Instance.GetPayConfig(ItemIdEnum.ZuanShi165).numGet);
 			itemGetNews.Clear();
 			itemGet newItem = new itemGet();
-			newItem = new itemGet();
 			newItem.itemEnum = ItemIdEnum.ZuanShi;
 			newItem.cnt = Payment.Instance.GetPayConfig(ItemIdEnum.ZuanShi165).numGet;
 			itemGetNews.Add(newItem);
@@ -341,7 +331,6 @@ public class ShopItem : MonoBehaviour
 			Payment.Instance.AddItem(ItemIdEnum.ZuanShi, Payment.Instance.GetPayConfig(ItemIdEnum.ZuanShi715).numGet);
 			itemGetNews.Clear();
 			itemGet newItem = new itemGet();
-			newItem = new itemGet();
 			newItem.itemEnum = ItemIdEnum.ZuanShi;
 			newItem.cnt = Payment.Instance.GetPayConfig(ItemIdEnum.ZuanShi715).numGet;
 			itemGetNews.Add(newItem);
@@ -359,7 +348,6 @@ public class ShopItem : MonoBehaviour
 			Payment.Instance.AddItem(ItemIdEnum.ZuanShi, Payment.Instance.GetPayConfig(ItemIdEnum.Zuanshi1500).numGet);
 			itemGetNews.Clear();
 			itemGet newItem = new itemGet();
-			newItem = new itemGet();
 			newItem.itemEnum = ItemIdEnum.ZuanShi;
 			newItem.cnt = Payment.Instance.GetPayConfig(ItemIdEnum.Zuanshi1500).numGet;
 			itemGetNews.Add(newItem);
@@ -382,7 +370,6 @@ public class ShopItem : MonoBehaviour
 		BuyEffect();
 		itemGetNews.Clear();
 		itemGet newItem = new itemGet();
-		newItem = new itemGet();
 		newItem.itemEnum = ItemIdEnum.JinBi;
 		newItem.cnt = 2000;
 		itemGetNews.Add(newItem);
@@ -398,7 +385,6 @@ public class ShopItem : MonoBehaviour
 		BuyEffect();
 		itemGetNews.Clear();
 		itemGet newItem = new itemGet();
-		newItem = new itemGet();
 		newItem.itemEnum = ItemIdEnum.ZuanShi;
 		newItem.cnt = 15;
 		itemGetNews.Add(newItem);
