@@ -14,9 +14,9 @@ public class ShowBtUIControl : MonoBehaviour
         {
             StrictUITfs[i].gameObject.SetActive(DataManager.Instance.ShowBtUI);
         }
-        for (int i1 = 0; i1 < EasyUITfs.Length; i1++)
+        for (int i = 0; i < EasyUITfs.Length; i++)
         {
-            EasyUITfs[i1].gameObject.SetActive(!DataManager.Instance.ShowBtUI);
+            EasyUITfs[i].gameObject.SetActive(!DataManager.Instance.ShowBtUI);
         }
     }
 }

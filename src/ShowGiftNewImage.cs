@@ -12,9 +12,9 @@ public class ShowGiftNewImage : MonoBehaviour {
 		{
 			newUITfs[i].gameObject.SetActive(DataManager.Instance.isjsGiftShowNewImage);
 		}
-		for (int i1 = 0; i1 < oldUITfs.Length; i1++)
+		for (int i = 0; i < oldUITfs.Length; i++)
 		{
-			oldUITfs[i1].gameObject.SetActive(!DataManager.Instance.isjsGiftShowNewImage);
+			oldUITfs[i].gameObject.SetActive(!DataManager.Instance.isjsGiftShowNewImage);
 		}
 	}
 }
